@@ -29,8 +29,8 @@ public class Pause1 : MonoBehaviour
 				{
 					if (pause.HitTest(touch.position))
 					{
-						// Clicks here follow the ON preference, with 0 playing them.
-						if (PlayerPrefs.GetInt("ON") == 0)
+						// Clicks here follow the SOUND preference, with 0 playing them.
+						if (PlayerPrefs.GetInt("SOUND") == 0)
 						{
 							audio.PlayOneShot(button_click);
 						}
@@ -38,7 +38,7 @@ public class Pause1 : MonoBehaviour
 					}
 					else if (resume.HitTest(touch.position))
 					{
-						if (PlayerPrefs.GetInt("ON") == 0)
+						if (PlayerPrefs.GetInt("SOUND") == 0)
 						{
 							audio.PlayOneShot(button_click);
 						}
@@ -46,7 +46,7 @@ public class Pause1 : MonoBehaviour
 					}
 					else if (quit.HitTest(touch.position))
 					{
-						if (PlayerPrefs.GetInt("ON") == 0)
+						if (PlayerPrefs.GetInt("SOUND") == 0)
 						{
 							audio.PlayOneShot(button_click);
 						}
