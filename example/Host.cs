@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -159,13 +160,13 @@ public class Host
 
 	void Tap(string name)
 	{
-		GameObject target = GameObject.scene.Find(o => o.name == name && o.components.Exists(c => c is GUIElement));
-		if (target == null)
+		GUIElement element = (GUIElement)GameObject.scene.SelectMany(o => o.components).FirstOrDefault(c => c is GUIElement && c.name == name);
+		if (element == null)
 		{
 			Console.WriteLine("unknown element: " + name);
 			return;
 		}
-		Rect rect = ((GUIElement)target.components.Find(c => c is GUIElement)).screenRect;
+		Rect rect = element.screenRect;
 		Vector2 at = new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
 		if (!Frame(new[] { new Touch { phase = TouchPhase.Began, position = at } }, true, at, KeyCode.None))
 			Frame(new[] { new Touch { phase = TouchPhase.Ended, position = at } }, false, at, KeyCode.None);
@@ -210,9 +211,6 @@ public class Host
 		foreach (MonoBehaviour script in Live())
 			Call(script, "Update");
 		Guard("coroutine", () => MonoBehaviour.StepCoroutines(frameTime));
-		Input.touches = noTouch;
-		Input.mouseButtonDown = false;
-		Input.heldKey = KeyCode.None;
 		string level = Application.levelToLoad;
 		Application.levelToLoad = null;
 		if (level != null)
