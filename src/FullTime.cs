@@ -44,7 +44,7 @@ public class FullTime : MonoBehaviour {
 				break;
 			case 4:
 			if(local > visit)
-				PlayerPrefs.SetInt("EngWON", 3);
+				PlayerPrefs.SetInt("EngWON", 4);
 				break;
 				
 		}
@@ -66,7 +66,7 @@ public class FullTime : MonoBehaviour {
 				break;
 			case 4:
 			if(local > visit)
-				PlayerPrefs.SetInt("ChampWON", 3);
+				PlayerPrefs.SetInt("ChampWON", 4);
 				break;
 				
 		}
@@ -86,7 +86,7 @@ public class FullTime : MonoBehaviour {
 				break;
 			case 4:
 			if(local > visit)
-				PlayerPrefs.SetInt("InterWON", 3);
+				PlayerPrefs.SetInt("InterWON", 4);
 				break;
 				
 		}

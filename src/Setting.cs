@@ -66,7 +66,7 @@ public class Setting : MonoBehaviour
 			}
 			Debug.Log(PlayerPrefs.GetInt("RADAR"));
 		}
-		if (Input.GetMouseButtonDown(0) && prev4.HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && prev3.HitTest(Input.mousePosition))
 		{
 			if(k >= 1)
 			{

@@ -38,6 +38,10 @@ public class RuleTests
 			Assert.Contains(entries + "[0] active texture=none", game.Do("tap " + prev, "tap " + prev, "tap " + prev, "show"));
 			Assert.Equal(0, Game.Pref(key));
 		}
+		// A tap is also a mouse press: radar's left arrow must leave the sound as it is.
+		game.Do("tap next3", "tap next4", "tap prev4");
+		Assert.Equal(1, Game.Pref("SOUND"));
+		Assert.Equal(0, Game.Pref("RADAR"));
 	}
 
 	[Fact]
@@ -123,6 +127,15 @@ public class RuleTests
 		game.Do("set ChampPlayingMatch 0", "set InterPlayingMatch 3", "load FullTime");
 		Assert.Equal(3, Game.Pref("InterWON"));
 		Assert.Equal(0, Game.Pref("EngWON"));
+		// A won fourth match ends the ladder: no match of it starts again.
+		foreach (var (ladder, won, playing) in new[] { ("EngTour", "EngWON", "EngPlayingMatch"), ("ChampTour", "ChampWON", "ChampPlayingMatch"),
+			("InterTour", "InterWON", "InterPlayingMatch") })
+		{
+			game.Do("set " + playing + " 4", "load FullTime");
+			Assert.Equal(4, Game.Pref(won));
+			string[] lines = game.Do("load " + ladder, "tap match1", "tap match2", "tap match3", "tap match4");
+			Assert.DoesNotContain(lines, line => line.StartsWith("scene ") && line != "scene " + ladder);
+		}
 	}
 
 	[Fact]
