@@ -87,6 +87,7 @@ public class ChampTour : MonoBehaviour {
 		{ 
 		PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("SpaMatch1"));
 		PlayerPrefs.SetInt("ChampPlayingMatch", 1);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	
@@ -95,6 +96,7 @@ public class ChampTour : MonoBehaviour {
 		{ 
 			PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("SpaMatch2"));
 		PlayerPrefs.SetInt("ChampPlayingMatch", 2);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	
@@ -104,6 +106,7 @@ public class ChampTour : MonoBehaviour {
 		{ 
 			PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("SpaMatch3"));
 		PlayerPrefs.SetInt("ChampPlayingMatch", 3);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	
@@ -113,6 +116,7 @@ public class ChampTour : MonoBehaviour {
 		{ 
 			PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("SpaMatch4"));
 		PlayerPrefs.SetInt("ChampPlayingMatch", 4);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	

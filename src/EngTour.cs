@@ -76,6 +76,7 @@ public class EngTour : MonoBehaviour {
 		{ 
 		PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("EngMatch1"));
 		PlayerPrefs.SetInt("EngPlayingMatch", 1);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	
@@ -84,6 +85,7 @@ public class EngTour : MonoBehaviour {
 		{ 
 			PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("EngMatch2"));
 		PlayerPrefs.SetInt("EngPlayingMatch", 2);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	
@@ -93,6 +95,7 @@ public class EngTour : MonoBehaviour {
 		{ 
 			PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("EngMatch3"));
 		PlayerPrefs.SetInt("EngPlayingMatch", 3);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	
@@ -102,6 +105,7 @@ public class EngTour : MonoBehaviour {
 		{ 
 			PlayerPrefs.SetInt("Oponent" , PlayerPrefs.GetInt("EngMatch4"));
 		PlayerPrefs.SetInt("EngPlayingMatch", 4);
+		if(PlayerPrefs.GetInt("SOUND")==0)
 		audio.PlayOneShot(button_click);
 		Application.LoadLevel("Football_match");
 		}	

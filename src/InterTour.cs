@@ -39,28 +39,40 @@ public class InterTour : MonoBehaviour
 			// records which round is being played.
 			PlayerPrefs.SetInt("Oponent", PlayerPrefs.GetInt("InterMatch1"));
 			PlayerPrefs.SetInt("InterPlayingMatch", 1);
-			audio.PlayOneShot(button_click);
+			if (PlayerPrefs.GetInt("SOUND") == 0)
+			{
+				audio.PlayOneShot(button_click);
+			}
 			Application.LoadLevel("Football_match");
 		}
 		if (Input.GetMouseButtonDown(0) && match2.HitTest(Input.mousePosition) && PlayerPrefs.GetInt("InterWON") == 1)
 		{
 			PlayerPrefs.SetInt("Oponent", PlayerPrefs.GetInt("InterMatch2"));
 			PlayerPrefs.SetInt("InterPlayingMatch", 2);
-			audio.PlayOneShot(button_click);
+			if (PlayerPrefs.GetInt("SOUND") == 0)
+			{
+				audio.PlayOneShot(button_click);
+			}
 			Application.LoadLevel("Football_match");
 		}
 		if (Input.GetMouseButtonDown(0) && match3.HitTest(Input.mousePosition) && PlayerPrefs.GetInt("InterWON") == 2)
 		{
 			PlayerPrefs.SetInt("Oponent", PlayerPrefs.GetInt("InterMatch3"));
 			PlayerPrefs.SetInt("InterPlayingMatch", 3);
-			audio.PlayOneShot(button_click);
+			if (PlayerPrefs.GetInt("SOUND") == 0)
+			{
+				audio.PlayOneShot(button_click);
+			}
 			Application.LoadLevel("Football_match");
 		}
 		if (Input.GetMouseButtonDown(0) && match4.HitTest(Input.mousePosition) && PlayerPrefs.GetInt("InterWON") == 3)
 		{
 			PlayerPrefs.SetInt("Oponent", PlayerPrefs.GetInt("InterMatch4"));
 			PlayerPrefs.SetInt("InterPlayingMatch", 4);
-			audio.PlayOneShot(button_click);
+			if (PlayerPrefs.GetInt("SOUND") == 0)
+			{
+				audio.PlayOneShot(button_click);
+			}
 			Application.LoadLevel("Football_match");
 		}
 		int touchCount = Input.touchCount;

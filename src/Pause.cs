@@ -94,6 +94,11 @@ public class Pause : MonoBehaviour
 		// WaitForSeconds runs on scaled time, so the wait must finish before timeScale drops to 0
 		// or the coroutine would never resume.
 		yield return new WaitForSeconds(0.2f);
+		// Resume or Quit inside the wait has hidden the window again, so time keeps running.
+		if (!pasuseWindow.active)
+		{
+			yield break;
+		}
 		Time.timeScale = 0.0f;
 		Pause.isPaused = true;
 		Debug.Log("Time" + Pause.isPaused);

@@ -95,6 +95,11 @@ public class Pause1 : MonoBehaviour
 		pasuseWindow.transform.position = new Vector3(0.5f, 0.5f, 0.0f);
 		// The delay runs on scaled time, so it has to finish before timeScale is set to 0.
 		yield return new WaitForSeconds(0.2f);
+		// Resume or Quit inside the wait has hidden the window again, so time keeps running.
+		if (!pasuseWindow.active)
+		{
+			yield break;
+		}
 		Time.timeScale = 0.0f;
 		Pause1.isPaused = true;
 		Debug.Log("Time" + Pause1.isPaused);

@@ -37,8 +37,20 @@ public class Setting : MonoBehaviour
 	void Start () 
 	{
 	
-		// Start overwrites the saved preferences with the inspector values, so earlier choices are
-		// not read back on entry.
+		// Start reads the saved preferences back, keeping the inspector values where none is saved,
+		// and shows their entries in place of the inspector's.
+		time[i].active = false;
+		Diff[j].active = false;
+		sound[k].active = false;
+		radar[q].active = false;
+		i = PlayerPrefs.GetInt("TIME",i);
+		j = PlayerPrefs.GetInt("DIFF",j);
+		k = PlayerPrefs.GetInt("SOUND",k);
+		q = PlayerPrefs.GetInt("RADAR",q);
+		time[i].active = true;
+		Diff[j].active = true;
+		sound[k].active = true;
+		radar[q].active = true;
 		PlayerPrefs.SetInt("TIME",i);
 	    PlayerPrefs.SetInt("DIFF",j);
 		PlayerPrefs.SetInt("SOUND",k);

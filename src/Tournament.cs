@@ -177,28 +177,27 @@ public class Tournament : MonoBehaviour {
 	/// Draws four distinct opponents that differ from the player's team, by retrying until unused.
 	/// </summary>
 	public void ENGOponent(){
-		// Random.Range with int bounds excludes the maximum, so draws fall in 0 to 6 and index 7
-		// is never drawn.
-		rand_Team1=Random.Range(0,7);
+		// Random.Range with int bounds excludes the maximum, so draws fall in 0 to 7.
+		rand_Team1=Random.Range(0,8);
 		while(rand_Team1==p_flag_no){
-			rand_Team1=Random.Range(0,7);
+			rand_Team1=Random.Range(0,8);
 			Debug.Log("rand_Team1= "+rand_Team1);
 		}
-		rand_Team2=Random.Range(0,7);
+		rand_Team2=Random.Range(0,8);
 		while(rand_Team2==p_flag_no || rand_Team2==rand_Team1){
-			rand_Team2=Random.Range(0,7);
+			rand_Team2=Random.Range(0,8);
 			Debug.Log("rand_Team2= "+rand_Team2);
 		}
-		rand_Team3=Random.Range(0,7);	
+		rand_Team3=Random.Range(0,8);	
 		while(rand_Team3==p_flag_no || rand_Team3==rand_Team1 || rand_Team3==rand_Team2){
-			rand_Team3=Random.Range(0,7);
+			rand_Team3=Random.Range(0,8);
 			Debug.Log("rand_Team3= "+rand_Team3);
 		}
-		rand_Team4=Random.Range(0,7);
-		// Seven values minus the player and three drawn teams leave at least two choices, so the
-		// retry loop ends.
+		rand_Team4=Random.Range(0,8);
+		// Eight values minus the player and three drawn teams leave four choices, so the retry
+		// loop ends.
 		while(rand_Team4==p_flag_no || rand_Team4==rand_Team1 || rand_Team4==rand_Team2 || rand_Team4==rand_Team3){
-			rand_Team4=Random.Range(0,7);
+			rand_Team4=Random.Range(0,8);
 			Debug.Log("rand_Team4= "+rand_Team4);
 		}
 			
@@ -213,24 +212,24 @@ public class Tournament : MonoBehaviour {
 	}
 	
 	public void SPAOponent(){
-		rand_Team1=Random.Range(0,7);
+		rand_Team1=Random.Range(0,8);
 		while(rand_Team1==p_flag_no){
-			rand_Team1=Random.Range(0,7);
+			rand_Team1=Random.Range(0,8);
 			Debug.Log("rand_Team1= "+rand_Team1);
 		}
-		rand_Team2=Random.Range(0,7);
+		rand_Team2=Random.Range(0,8);
 		while(rand_Team2==p_flag_no || rand_Team2==rand_Team1){
-			rand_Team2=Random.Range(0,7);
+			rand_Team2=Random.Range(0,8);
 			Debug.Log("rand_Team2= "+rand_Team2);
 		}
-		rand_Team3=Random.Range(0,7);	
+		rand_Team3=Random.Range(0,8);	
 		while(rand_Team3==p_flag_no || rand_Team3==rand_Team1 || rand_Team3==rand_Team2){
-			rand_Team3=Random.Range(0,7);
+			rand_Team3=Random.Range(0,8);
 			Debug.Log("rand_Team3= "+rand_Team3);
 		}
-		rand_Team4=Random.Range(0,7);
+		rand_Team4=Random.Range(0,8);
 		while(rand_Team4==p_flag_no || rand_Team4==rand_Team1 || rand_Team4==rand_Team2 || rand_Team4==rand_Team3){
-			rand_Team4=Random.Range(0,7);
+			rand_Team4=Random.Range(0,8);
 			Debug.Log("rand_Team4= "+rand_Team4);
 		}
 			
@@ -241,26 +240,25 @@ public class Tournament : MonoBehaviour {
 	}
 	
 	public void INTOponent(){
-		// Draws fall in 0 to 13; index 14 can be picked by the player but never drawn as an
-		// opponent.
-		rand_Team1=Random.Range(0,14);
+		// Draws fall in 0 to 14, every team the player can pick.
+		rand_Team1=Random.Range(0,15);
 		while(rand_Team1==p_flag_no){
-			rand_Team1=Random.Range(0,14);
+			rand_Team1=Random.Range(0,15);
 			Debug.Log("rand_Team1= "+rand_Team1);
 		}
-		rand_Team2=Random.Range(0,14);
+		rand_Team2=Random.Range(0,15);
 		while(rand_Team2==p_flag_no || rand_Team2==rand_Team1){
-			rand_Team2=Random.Range(0,14);
+			rand_Team2=Random.Range(0,15);
 			Debug.Log("rand_Team2= "+rand_Team2);
 		}
-		rand_Team3=Random.Range(0,14);	
+		rand_Team3=Random.Range(0,15);	
 		while(rand_Team3==p_flag_no || rand_Team3==rand_Team1 || rand_Team3==rand_Team2){
-			rand_Team3=Random.Range(0,14);
+			rand_Team3=Random.Range(0,15);
 			Debug.Log("rand_Team3= "+rand_Team3);
 		}
-		rand_Team4=Random.Range(0,14);
+		rand_Team4=Random.Range(0,15);
 		while(rand_Team4==p_flag_no || rand_Team4==rand_Team1 || rand_Team4==rand_Team2 || rand_Team4==rand_Team3){
-			rand_Team4=Random.Range(0,14);
+			rand_Team4=Random.Range(0,15);
 			Debug.Log("rand_Team4= "+rand_Team4);
 		}
 		Debug.Log("rand_Team1= "+rand_Team1);	

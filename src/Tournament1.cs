@@ -53,26 +53,26 @@ public class Tournament1 : MonoBehaviour {
 			if (Input.GetMouseButtonDown(0)){
 				if (start.HitTest(Input.mousePosition)){
 					PlayerPrefs.SetInt("Player",p_flag_no);
-						rand_Team1=Random.Range(0,14);
+						rand_Team1=Random.Range(0,15);
 						// Equals compares the boxed int with p_flag_no by value, so a draw equal
 						// to the player's team is redrawn.
 						while(rand_Team1.Equals(p_flag_no)){
-							rand_Team1=Random.Range(0,14);
+							rand_Team1=Random.Range(0,15);
 							Debug.Log("rand_Team1= "+rand_Team1);
 						}
-						rand_Team2=Random.Range(0,14);
+						rand_Team2=Random.Range(0,15);
 						while(rand_Team2.Equals(p_flag_no) || rand_Team2.Equals(rand_Team1)){
-							rand_Team2=Random.Range(0,14);
+							rand_Team2=Random.Range(0,15);
 							Debug.Log("rand_Team2= "+rand_Team2);
 						}
-						rand_Team3=Random.Range(0,14);	
+						rand_Team3=Random.Range(0,15);	
 						while(rand_Team3.Equals(p_flag_no) || rand_Team3.Equals(rand_Team1) || rand_Team3.Equals(rand_Team2)){
-							rand_Team3=Random.Range(0,14);
+							rand_Team3=Random.Range(0,15);
 							Debug.Log("rand_Team3= "+rand_Team3);
 						}
-						rand_Team4=Random.Range(0,14);
+						rand_Team4=Random.Range(0,15);
 						while(rand_Team4.Equals(p_flag_no) || rand_Team4.Equals(rand_Team1) || rand_Team4.Equals(rand_Team2) || rand_Team4.Equals(rand_Team3)){
-							rand_Team4=Random.Range(0,14);
+							rand_Team4=Random.Range(0,15);
 							Debug.Log("rand_Team4= "+rand_Team4);
 						}
 						op_Team1.texture=p_Teams[(int)rand_Team1];

@@ -91,7 +91,7 @@ public class player_Health1 : MonoBehaviour {
  				yield return new WaitForSeconds (0.7f);
     			blood.active=false;
    				}
-   		if(collision.gameObject.tag == "bossLazer") {
+   		else if(collision.gameObject.tag == "bossLazer") {
     			AddjustCurrentHealth(-6);
  				life.text=""+curHealth;
  				Destroy (collision.gameObject);
@@ -99,7 +99,7 @@ public class player_Health1 : MonoBehaviour {
  				yield return new WaitForSeconds (0.1f);
     			blood.active=false;
    				}
-   		if(collision.gameObject.tag == "enemy") {
+   		else if(collision.gameObject.tag == "enemy") {
     			AddjustCurrentHealth(-8);
  				life.text=""+curHealth;
  				Destroy (collision.gameObject);
@@ -108,7 +108,7 @@ public class player_Health1 : MonoBehaviour {
     			blood.active=false;
    				}
    				
-   		if(collision.gameObject.tag == "tweenPlan") {
+   		else if(collision.gameObject.tag == "tweenPlan") {
     			AddjustCurrentHealth(-10);
  				life.text=""+curHealth;
  				Destroy (collision.gameObject);
@@ -117,7 +117,7 @@ public class player_Health1 : MonoBehaviour {
     			blood.active=false;
    				}
    			
-   		if(collision.gameObject.tag == "life_Up") {
+   		else if(collision.gameObject.tag == "life_Up") {
     			// Adds 20 directly rather than through AddjustCurrentHealth, so this gain is not
     			// capped at maxHealth.
     			player_Health1.curHealth=curHealth+20;

@@ -34,13 +34,25 @@ namespace UnityEngine
 
 		public bool active = true;
 		public Transform transform = new Transform();
-		public string tag = "Untagged";
+		string tagName = "Untagged";
 		public List<Component> components = new List<Component>();
 
 		public GameObject(string name)
 		{
 			this.name = name;
 			scene.Add(this);
+		}
+
+		// As in the engine, a destroyed object can't be read.
+		public string tag
+		{
+			get
+			{
+				if (destroyed)
+					throw new InvalidOperationException("the object " + name + " has been destroyed");
+				return tagName;
+			}
+			set { tagName = value; }
 		}
 
 		// Hook: puts a component on this object.
@@ -213,8 +225,13 @@ namespace UnityEngine
 
 		public static int GetInt(string key)
 		{
+			return GetInt(key, 0);
+		}
+
+		public static int GetInt(string key, int defaultValue)
+		{
 			int value;
-			return values.TryGetValue(key, out value) ? value : 0;
+			return values.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
 		public static void SetInt(string key, int value)

@@ -28,6 +28,11 @@ public class JobTests
 		Assert.Contains("Diff[0] inactive texture=none", lines);
 		Assert.Contains("Diff[1] active texture=none", lines);
 		Assert.Contains("scene MainMenu", game.Do("tap back"));
+		// Coming back shows the stored choice and keeps it.
+		lines = game.Do("tap settings", "show");
+		Assert.Equal(1, Game.Pref("DIFF"));
+		Assert.Contains("Diff[0] inactive texture=none", lines);
+		Assert.Contains("Diff[1] active texture=none", lines);
 	}
 
 	[Fact]
@@ -92,6 +97,10 @@ public class JobTests
 		Assert.DoesNotContain(game.Do("tap op_Team3"), line => line.StartsWith("scene "));
 		Assert.Contains("scene Football_match", game.Do("tap op_Team2"));
 		Assert.Equal(drawn[1], Game.Pref("Oponent"));
+		// The last team is drawn too.
+		game.Do("load Tournament1");
+		lines = Enumerable.Range(0, 100).SelectMany(draw => game.Do("tap start", "show")).ToArray();
+		Assert.Contains(lines, line => line.StartsWith("op_Team") && line.EndsWith("texture=p_Teams[14]"));
 	}
 
 	static int Drawn(string[] shown, int slot)
@@ -171,7 +180,9 @@ public class JobTests
 		string[] lines = game.Do("load player_Health1", "hit enemyLazer", "show");
 		Assert.Contains("life active text=97", lines);
 		Assert.Contains("blood active texture=none", lines);
-		Assert.Contains("blood inactive texture=none", game.Do("wait 1", "show"));
+		lines = game.Do("wait 1", "show");
+		Assert.Contains("blood inactive texture=none", lines);
+		Assert.DoesNotContain(lines, line => line.StartsWith("error"));
 		lines = game.Do("draw");
 		Assert.Contains("box 280,55 320x35 \"\" bgImage", lines);
 		Assert.Contains("box 280,55 310.4x35 \"97/100\" fgImage", lines);

@@ -85,14 +85,17 @@ public class RuleTests
 			Assert.Contains("Player active text=" + teams + "_teams_Name[" + top + "]", game.Do("show"));
 			game.Do("tap start");
 			Assert.Equal(top, Game.Pref("Player"));
-			for (int draw = 0; draw < 20; draw++)
+			var drawnAtAll = new System.Collections.Generic.HashSet<int>();
+			for (int draw = 0; draw < 100; draw++)
 			{
 				Assert.Contains("scene " + ladder, game.Do("load Tournament", "tap P_up", "tap start"));
 				int[] drawn = Enumerable.Range(1, 4).Select(n => Game.Pref(keys + n)).ToArray();
 				Assert.Equal(4, drawn.Distinct().Count());
 				Assert.DoesNotContain(1, drawn);
-				Assert.All(drawn, team => Assert.InRange(team, 0, top - 1));
+				Assert.All(drawn, team => Assert.InRange(team, 0, top));
+				drawnAtAll.UnionWith(drawn);
 			}
+			Assert.Contains(top, drawnAtAll);
 		}
 	}
 
@@ -151,6 +154,10 @@ public class RuleTests
 			Assert.Equal(0, Time.timeScale);
 			lines = game.Do("set SOUND 0", "tap resume", "tap pause", "tap quit");
 			Assert.Equal(3, lines.Count(line => line.Contains("one shot button_click")));
+			// Resume inside the wait leaves time running.
+			lines = game.Do("load " + pause, "tap pause", "tap resume", "wait 1", "show");
+			Assert.Contains("pasuseWindow inactive", lines);
+			Assert.Equal(1, Time.timeScale);
 		}
 	}
 
