@@ -27,13 +27,10 @@ public class InterTeams : MonoBehaviour
 		// stood at the start of the frame.
 		getPlayer = p_flag_no;
 		getOponent = op_flag_no;
-		int touchCount = Input.touchCount;
-		if (touchCount > 0)
+		if (Input.touchCount > 0)
 		{
-			Touch[] touches;
-			for (int i = 0; i < (touches = Input.touches).Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				Touch touch = touches[i];
 				if (touch.phase == TouchPhase.Began)
 				{
 					// Index 1 of each selector array is the pressed look and index 0 the normal
@@ -106,8 +103,7 @@ public class InterTeams : MonoBehaviour
 						{
 							if (p_flag_no < 13)
 							{
-								p_flag_no++;
-								p_flag_no++;
+								p_flag_no += 2;
 							}
 							Debug.Log("Eq");
 						}
@@ -127,8 +123,7 @@ public class InterTeams : MonoBehaviour
 						}
 						else if (p_flag_no > 1)
 						{
-							p_flag_no--;
-							p_flag_no--;
+							p_flag_no -= 2;
 						}
 						player.texture = p_Teams[p_flag_no];
 						Player.text = string.Empty + teams_Name[p_flag_no];
@@ -157,8 +152,7 @@ public class InterTeams : MonoBehaviour
 						}
 						else if (op_flag_no < 13)
 						{
-							op_flag_no++;
-							op_flag_no++;
+							op_flag_no += 2;
 						}
 						oponent.texture = op_Teams[op_flag_no];
 						Oponent.text = string.Empty + teams_Name[op_flag_no];
@@ -174,8 +168,7 @@ public class InterTeams : MonoBehaviour
 						}
 						else if (op_flag_no > 1)
 						{
-							op_flag_no--;
-							op_flag_no--;
+							op_flag_no -= 2;
 						}
 						oponent.texture = op_Teams[op_flag_no];
 						Oponent.text = string.Empty + teams_Name[op_flag_no];

@@ -75,13 +75,10 @@ public class InterTour : MonoBehaviour
 			}
 			Application.LoadLevel("Football_match");
 		}
-		int touchCount = Input.touchCount;
-		if (touchCount > 0)
+		if (Input.touchCount > 0)
 		{
-			Touch[] touches;
-			for (int i = 0; i < (touches = Input.touches).Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				Touch touch = touches[i];
 				if (touch.phase == TouchPhase.Began)
 				{
 					if (New.HitTest(touch.position))

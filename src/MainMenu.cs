@@ -31,25 +31,21 @@ public class MainMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var flag = true;
 		// Escape is read while held: each frame it stays down starts another 0.4 s timer.
 		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
 		{
 			StartCoroutine(level_to_load());
 			// quit turns true 0.4 s after Escape and is never reset, so a longer hold or any later
 			// press quits.
-			if (quit == flag)
+			if (quit)
 			{
 				Application.Quit();
 			}
 		}
-		int touchCount = Input.touchCount;
-		if (touchCount > 0)
+		if (Input.touchCount > 0)
 		{
-			Touch[] touches;
-			for (int i = 0; i < (touches = Input.touches).Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				Touch touch = touches[i];
 				if (touch.phase == TouchPhase.Began)
 				{
 					if (quickMatch.HitTest(touch.position))

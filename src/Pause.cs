@@ -17,13 +17,10 @@ public class Pause : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int touchCount = Input.touchCount;
-		if (touchCount > 0)
+		if (Input.touchCount > 0)
 		{
-			Touch[] touches;
-			for (int i = 0; i < (touches = Input.touches).Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				Touch touch = touches[i];
 				if (touch.phase == TouchPhase.Began)
 				{
 					// The else-if chain lets one touch act on at most one button, with pause

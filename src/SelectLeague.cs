@@ -34,13 +34,10 @@ public class SelectLeague : MonoBehaviour
 			PlayerPrefs.SetInt("League", 3);
 			Application.LoadLevel("IntTeam");
 		}
-		int touchCount = Input.touchCount;
-		if (touchCount > 0)
+		if (Input.touchCount > 0)
 		{
-			Touch[] touches;
-			for (int i = 0; i < (touches = Input.touches).Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				Touch touch = touches[i];
 				if (touch.phase == TouchPhase.Began)
 				{
 					if (back.HitTest(touch.position))
