@@ -34,7 +34,7 @@ public class MainMenu : MonoBehaviour
 		// Escape is read while held: each frame it stays down starts another 0.4 s timer.
 		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
 		{
-			StartCoroutine(level_to_load());
+			StartCoroutine(set_quit_after_delay());
 			// quit turns true 0.4 s after Escape and is never reset, so a longer hold or any later
 			// press quits.
 			if (quit)
@@ -112,7 +112,7 @@ public class MainMenu : MonoBehaviour
 	/// <summary>
 	/// Sets quit after a 0.4 s delay in scaled time.
 	/// </summary>
-	public virtual IEnumerator level_to_load()
+	public virtual IEnumerator set_quit_after_delay()
 	{
 		yield return new WaitForSeconds(0.4f);
 		quit = true;
