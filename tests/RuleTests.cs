@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules, branches and edges that the jobs rest on.
+/// The rules, branches and edges that the features rest on.
 /// </summary>
 public class RuleTests
 {

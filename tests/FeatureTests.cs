@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of the plan, tapped through as a player would.
+/// One test for each thing the game offers, tapped through as a player would.
 /// </summary>
-public class JobTests
+public class FeatureTests
 {
 	[Fact]
 	public void MainMenuRoutesItsButtons()
